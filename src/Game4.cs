@@ -308,6 +308,7 @@ namespace Tennis_Pro
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
         bool imageSaveInProgress;
+        bool escapeprecedent;
         Registre registre;
         Ecran1 ecran1;
         Ecran2 ecran2;
@@ -390,7 +391,9 @@ namespace Tennis_Pro
         }
         protected override void Update(GameTime gameTime)
         {
-            if (Microsoft.Xna.Framework.Input.GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed)
+            // Escape stands for the phone's Back key on the desktop; a key held down acts once.
+            bool escape = Keyboard.GetState().IsKeyDown(Keys.Escape);
+            if (Microsoft.Xna.Framework.Input.GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed || (escape && !escapeprecedent))
             {
                 // Back on a level returns to the menu and forces it to be rebuilt, while Back on
                 // the menu exits.
@@ -410,6 +413,7 @@ namespace Tennis_Pro
                     Exit();
                 }
             }
+            escapeprecedent = escape;
             // While paused, the timer stops and base.Update is skipped, so components such as the
             // music manager are not updated either.
             if (!registre.paused)
