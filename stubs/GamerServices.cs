@@ -1,6 +1,6 @@
 // Stand-in for the phone's store and system message box (GamerServices), which MonoGame does not
-// have. It answers unpaid: the game stays in trial mode, and only a test's own call may set it
-// otherwise. A message box is written to standard output and closes at once with no button chosen.
+// have. It answers unpaid: the game stays in trial mode. A message box is written to standard
+// output and closes at once with no button chosen; the store cannot be reached from here.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -11,7 +11,10 @@ namespace Microsoft.Xna.Framework.GamerServices
 
     public static class Guide
     {
-        public static bool IsTrialMode { get; set; } = true;
+        public static bool IsTrialMode
+        {
+            get { return true; }
+        }
 
         public static IAsyncResult BeginShowMessageBox(string title, string text, IEnumerable<string> buttons, int focusButton, MessageBoxIcon icon, AsyncCallback callback, object state)
         {
