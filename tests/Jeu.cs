@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input.Touch;
 using Tennis_Pro;
@@ -82,16 +83,16 @@ namespace TennisPro.Tests
     }
 
     /// <summary>
-    /// A match's pieces, built with the game's ContentManager as Game1 and Ecran2.Load build them,
-    /// and updated in Ecran2.Update's order.
+    /// A match: Ecran2 loaded with the game's ContentManager as Game1 loads it, its pieces read
+    /// from its private fields, and updated as Game1 updates it.
     /// </summary>
     class Court
     {
         public Registre registre;
+        public Ecran2 ecran2;
         public Raquette raquette;
         public Balle balle;
         public Joueur joueur;
-        public GestionManette gestionmanette;
         public ManagementBalle managementballe;
         public GestionTransition gestiontransition;
 
@@ -102,35 +103,26 @@ namespace TennisPro.Tests
             registre.getvalue();
             registre.ecranselection = 0;
             registre.chapitre = chapitre;
-            raquette = new Raquette(registre, "images/paysage/raquette");
-            registre.tapvector = new Vector2(400, 430);
-            balle = new Balle(registre, "images/paysage/balle");
-            balle.positionpremiere = new Vector2(490, 340);
-            balle.Load();
-            joueur = new Joueur(registre, "images/paysage/joueur" + (chapitre + 1), balle);
-            joueur.Center = new Vector2(310, 47);
-            gestionmanette = new GestionManette(registre);
-            gestionmanette.Load();
-            managementballe = new ManagementBalle(registre, raquette, joueur, balle);
-            managementballe.Load();
-            gestiontransition = new GestionTransition(registre, managementballe);
-            gestiontransition.Load();
-            registre.Center = new Vector2(0, 0);
+            ecran2 = new Ecran2(registre);
+            ecran2.Load(game.Content);
             registre.generateregistre();
+            raquette = Piece<Raquette>("raquette");
+            balle = Piece<Balle>("balle");
+            joueur = Piece<Joueur>("joueur");
+            managementballe = Piece<ManagementBalle>("managementballe");
+            gestiontransition = Piece<GestionTransition>("gestiontransition");
+        }
+
+        T Piece<T>(string name)
+        {
+            return (T)typeof(Ecran2).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ecran2);
         }
 
         public void Update(int frames = 1)
         {
             for (int i = 0; i < frames; i++)
             {
-                var gameTime = new GameTime();
-                registre.Update(gameTime);
-                raquette.Update(gameTime, registre.rectangle);
-                joueur.Update(gameTime, registre.rectangle);
-                balle.Update(gameTime, registre.rectangle);
-                gestionmanette.Update(gameTime);
-                gestiontransition.Update(gameTime);
-                managementballe.Update(gameTime);
+                ecran2.Update(new GameTime());
             }
         }
     }
