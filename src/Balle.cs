@@ -174,7 +174,7 @@ namespace Tennis_Pro
             // Keeps a trail of at most 31 recent positions, newest first.
             if (listposition.Count() > 31)
             {
-                listposition.RemoveAt(30);
+                listposition.RemoveAt(31);
             }
             
             // Scale swings between rajoutmin and rajoutmax to fake a ball rising and falling; the
@@ -243,25 +243,25 @@ namespace Tennis_Pro
             if (this.Center.X < (bounds.Left + (this.HitBounds.Width / 2)))
             {
                 this.Center.X = (bounds.Left + (this.HitBounds.Width / 2));
-                this.positionrelative.X = this.Center.X - (registre.Center.X + this.positionpremiere.X);
+                this.positionrelative.X = (this.Center.X - (registre.Center.X + this.positionpremiere.X)) / registre.scale;
                 this.directiondeplacement.X *= -this.BounceMagnitude;
             }
             if (this.Center.X > (bounds.Right - (this.HitBounds.Width / 2)))
             {
                 this.Center.X = (bounds.Right - (this.HitBounds.Width / 2));
-                this.positionrelative.X = this.Center.X - (registre.Center.X + this.positionpremiere.X);
+                this.positionrelative.X = (this.Center.X - (registre.Center.X + this.positionpremiere.X)) / registre.scale;
                 this.directiondeplacement.X *= -this.BounceMagnitude;
             }
             if (this.Center.Y < (bounds.Top + (this.HitBounds.Height / 2)))
             {
                 this.Center.Y = (bounds.Top + (this.HitBounds.Height / 2));
-                this.positionrelative.Y = this.Center.Y - (registre.Center.Y + this.positionpremiere.Y);
+                this.positionrelative.Y = (this.Center.Y - (registre.Center.Y + this.positionpremiere.Y)) / registre.scale;
                 this.directiondeplacement.Y *= -this.BounceMagnitude;
             }
             if (this.Center.Y > (bounds.Bottom - (this.HitBounds.Height / 2)))
             {
                 this.Center.Y = (bounds.Bottom - (this.HitBounds.Height / 2));
-                this.positionrelative.Y = this.Center.Y - (registre.Center.Y + this.positionpremiere.Y);
+                this.positionrelative.Y = (this.Center.Y - (registre.Center.Y + this.positionpremiere.Y)) / registre.scale;
                 this.directiondeplacement.Y *= -this.BounceMagnitude;
             }
         }

@@ -133,8 +133,8 @@ namespace Tennis_Pro
                 instance.Update(gameTime, perimetre);
             }
 
-            // listchaine is updated twice a frame, so lock sprites advance at twice the rate of
-            // the chapters.
+            // listchaine is updated twice a frame; the locks have no movement of their own, so the
+            // second update puts them at the same place as the first.
             foreach (Sprite instance in listchaine)
             {
                 instance.Update(gameTime, perimetre);
@@ -150,6 +150,10 @@ namespace Tennis_Pro
             gestionmanette.Draw(spriteBatch);
             
             foreach (Sprite instance in listchapitre)
+            {
+                instance.Draw(spriteBatch);
+            }
+            foreach (Sprite instance in listballon)
             {
                 instance.Draw(spriteBatch);
             }

@@ -101,25 +101,25 @@ namespace Tennis_Pro
             if (Center.X < bounds.Left + HitBounds.Width / 2)
             {
                 Center.X = bounds.Left + HitBounds.Width / 2;
-                positionrelative.X = Center.X - (registre.Center.X + this.positionpremiere.X);
+                positionrelative.X = (Center.X - (registre.Center.X + this.positionpremiere.X)) / registre.scale;
                 directiondeplacement.X = directiondeplacement.X * -BounceMagnitude;
             }
             if (Center.X > bounds.Right - HitBounds.Width / 2)
             {
                 Center.X = bounds.Right - HitBounds.Width / 2;
-                positionrelative.X = Center.X - (registre.Center.X + this.positionpremiere.X);
+                positionrelative.X = (Center.X - (registre.Center.X + this.positionpremiere.X)) / registre.scale;
                 directiondeplacement.X = directiondeplacement.X * -BounceMagnitude;
             }
             if (Center.Y < bounds.Top + HitBounds.Height / 2)
             {
                 Center.Y = bounds.Top + HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + this.positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + this.positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y = directiondeplacement.Y * -BounceMagnitude;
             }
             if (Center.Y > bounds.Bottom - HitBounds.Height / 2)
             {
                 Center.Y = bounds.Bottom - HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + this.positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + this.positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y = directiondeplacement.Y * -BounceMagnitude;
             }
         }

@@ -128,25 +128,25 @@ namespace Tennis_Pro
             if (Center.X < bounds.Left)
             {
                 Center.X = bounds.Left;
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
                 directiondeplacement.X = directiondeplacement.X * -1f;
             }
             if (Center.X > bounds.Right)
             {
                 Center.X = bounds.Right;
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
                 directiondeplacement.X = directiondeplacement.X * -1f;
             }
             if (Center.Y < bounds.Top)
             {
                 Center.Y = bounds.Top;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y = directiondeplacement.Y * -1f;
             }
             if (Center.Y > bounds.Bottom)
             {
                 Center.Y = bounds.Bottom;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y = directiondeplacement.Y * -1f;
             }
         }

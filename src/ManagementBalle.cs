@@ -495,7 +495,7 @@ namespace Tennis_Pro
                     if (balle.positionservice == 0)
                     {
                         balle.positionpremiere = new Vector2(490, 340);
-                        raquette.Center.X = 210;
+                        raquette.Center.X = 310;
                     }
                     else
                     {

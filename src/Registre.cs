@@ -250,10 +250,19 @@ namespace Tennis_Pro
                         listvaleur.Add(int.Parse(line));
                     }
                 }
-                reader.Close();
             }
-            catch { }
-            finally { }
+            // A short or damaged file keeps what was read and gives zeros for the missing
+            // values, so savevalue still finds 40 of them.
+            catch
+            {
+                while (listvaleur.Count < 40)
+                { listvaleur.Add(0); }
+            }
+            finally
+            {
+                if (reader != null)
+                { reader.Close(); }
+            }
         }
 
         public void BeginPause(bool UserInitiated)

@@ -134,10 +134,9 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.X = bounds.Left + HitBounds.Width / 2;
-                // Stores the clamped position back as a relative offset so the next Update keeps
-                // the sprite inside. Registre.scale is not divided out, so this matches Update
-                // only when registre.scale is 1.
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                // Stores the clamped position back as a relative offset, the inverse of Update's
+                // formula, so the next Update keeps the sprite inside.
+                positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
                 directiondeplacement.X *= -BounceMagnitude;
             }
             // Check for collision with the right bound
@@ -145,7 +144,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.X = bounds.Right - HitBounds.Width / 2;
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
                 directiondeplacement.X *= -BounceMagnitude;
             }
             // Check for collision with the top bound
@@ -153,7 +152,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.Y = bounds.Top + HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y *= -BounceMagnitude;
             }
             // Check for collision with the bottom bound
@@ -161,7 +160,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.Y = bounds.Bottom - HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
                 directiondeplacement.Y *= -BounceMagnitude;
             }
         }

@@ -139,10 +139,10 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.X = bounds.Left + HitBounds.Width / 2;
-                // Recomputes positionrelative from the clamped Center so the next Update does not
-                // push the sprite back outside. This assumes registre.Center is part of Center,
-                // which holds for Sprite but not for this class's own Update.
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                // Recomputes positionrelative from the clamped Center with the inverse of this
+                // class's Update, which leaves registre.Center out, so the next Update does not
+                // push the sprite back outside.
+                positionrelative.X = (Center.X - positionpremiere.X) / registre.scale;
                 // Reverses the horizontal direction, scaled by BounceMagnitude; with 1 the speed
                 // is kept, below 1 the bounce loses speed once Normalize runs again only if the
                 // vector stays nonzero.
@@ -153,7 +153,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.X = bounds.Right - HitBounds.Width / 2;
-                positionrelative.X = Center.X - (registre.Center.X + positionpremiere.X);
+                positionrelative.X = (Center.X - positionpremiere.X) / registre.scale;
                 directiondeplacement.X *= -BounceMagnitude;
             }
             // Check for collision with the top bound
@@ -161,7 +161,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.Y = bounds.Top + HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - positionpremiere.Y) / registre.scale;
                 directiondeplacement.Y *= -BounceMagnitude;
             }
             // Check for collision with the bottom bound
@@ -169,7 +169,7 @@ namespace Tennis_Pro
             {
                 // Reset position to avoid going through bound
                 Center.Y = bounds.Bottom - HitBounds.Height / 2;
-                positionrelative.Y = Center.Y - (registre.Center.Y + positionpremiere.Y);
+                positionrelative.Y = (Center.Y - positionpremiere.Y) / registre.scale;
                 directiondeplacement.Y *= -BounceMagnitude;
             }
         }

@@ -33,8 +33,10 @@ namespace TennisPro.Tests
         {
             Jeu.Progress(1);
             var game = Jeu.Start(185);
-            Jeu.Sees(game, Jeu.Chapter, 210, 221);
-            Jeu.Sees(game, Jeu.Chapter, 384, 221);
+            // Each chapter shows its best result (s0, a white placeholder) at its middle.
+            Jeu.Sees(game, Color.White, 210, 221);
+            Jeu.Sees(game, Jeu.Chapter, 240, 221);
+            Jeu.Sees(game, Jeu.Chapter, 414, 221);
             Jeu.Sees(game, Jeu.Lock, 558, 221);
             Jeu.Sees(game, Color.White, 400, 421);
             Jeu.Sees(game, Jeu.Menu, 50, 300);
@@ -55,7 +57,7 @@ namespace TennisPro.Tests
             Jeu.Sees(game, Jeu.Menu2, 620, 221);
             // Far to the right it stops with chapter 1 back in its place.
             Jeu.Drag(game, new Vector2(100, 100), new Vector2(300, 100), new Vector2(500, 100), new Vector2(700, 100));
-            Jeu.Sees(game, Jeu.Chapter, 210, 221);
+            Jeu.Sees(game, Jeu.Chapter, 240, 221);
             Jeu.Sees(game, Jeu.Menu, 100, 221);
         }
 

@@ -1,4 +1,6 @@
+using System.IO;
 using System.IO.IsolatedStorage;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Tennis_Pro;
 using Xunit;
@@ -193,6 +195,17 @@ namespace TennisPro.Tests
             Assert.Equal(0, saved.ecranreussi);
             Assert.Equal(0, saved.valeur);
             Assert.Equal(new int[40], saved.listvaleur);
+
+            // A file cut short keeps what it holds, and the next save still writes all 40 results.
+            using (var writer = new StreamWriter(IsolatedStorageFile.GetUserStoreForApplication().OpenFile("TennisPro\\ecranreussi.txt", FileMode.Create)))
+            {
+                writer.Write("3\n0\n5\n");
+            }
+            saved = Saved();
+            Assert.Equal(3, saved.ecranreussi);
+            Assert.Equal(new[] { 5 }.Concat(new int[39]), saved.listvaleur);
+            saved.savevalue();
+            Assert.Equal(saved.listvaleur, Saved().listvaleur);
         }
     }
 }
