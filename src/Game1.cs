@@ -83,13 +83,13 @@ namespace Tennis_Pro
         {
             if (view)
             {
-                // This value is the draw scale, not an alpha. With reglagesize 10, Next(10) gives
-                // 0 to 9, so the size flickers between 0.1 and 1.0 each frame. A reglagesize below
-                // 1 makes Next return 0 and fixes the size at 0.1, and a negative value throws.
-                var alpha = (float)((1 + registre.random.Next((int)reglagesize)) / 10.0);
+                // The draw size: with reglagesize 10, Next(10) gives 0 to 9, so the size flickers
+                // between 0.1 and 1.0 each frame. A reglagesize below 1 makes Next return 0 and
+                // fixes the size at 0.1, and a negative value throws.
+                var size = (float)((1 + registre.random.Next((int)reglagesize)) / 10.0);
                 // The tint keeps full RGB with alpha 3. Under the premultiplied blending of a
                 // default Begin(), the sprite adds light while hiding almost nothing beneath it.
-                spriteBatch.Draw(texture, Center, null, new Color((int)Color.White.R, (int)Color.White.G, (int)Color.White.B, 3), 0, new Vector2(texture.Width / 2, texture.Height / 2), alpha, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, Center, null, new Color((int)Color.White.R, (int)Color.White.G, (int)Color.White.B, 3), 0, new Vector2(texture.Width / 2, texture.Height / 2), size, SpriteEffects.None, 0f);
             }
         }
 
@@ -208,7 +208,7 @@ namespace Tennis_Pro
         public float deplacement;
         public string imagepath;
         public Vector2 Center;
-        public Vector2 Centerx;
+        public Vector2 Centerprecedent;
         public Vector2 positionrelative;
         public Vector2 positionpremiere;
         public Vector2 directiondeplacement = new Vector2(0f, 0f);
@@ -231,9 +231,9 @@ namespace Tennis_Pro
             imagepath = imagepathv;
             texture = registre.Content.Load<Texture2D>(imagepath);
             // positionpremiere is still zero here, so the racket starts at registre.Center, and
-            // Centerx equals Center so the first frame shows no motion.
+            // Centerprecedent equals Center so the first frame shows no motion.
             Center = registre.Center + positionpremiere;
-            Centerx = Center;
+            Centerprecedent = Center;
         }
 
         public void Update(GameTime gameTime, Rectangle bounds)
@@ -242,9 +242,9 @@ namespace Tennis_Pro
             {
                 timerdeplacement = timerdeplacement - 1;
             }
-            // Centerx keeps the previous frame's position before Center is overwritten, so Center
-            // minus Centerx is the racket's movement over one frame.
-            Centerx = Center;
+            // Centerprecedent keeps the previous frame's position before Center is overwritten, so
+            // Center minus Centerprecedent is the racket's movement over one frame.
+            Centerprecedent = Center;
             Center = registre.tapvector ;
             // Scale rises linearly with height on screen: Y 0 gives 0.395, Y 240 gives 0.5925, and
             // Y 480 gives 0.79. rajoutmin and rajoutmax are not applied here.

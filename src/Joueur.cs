@@ -54,7 +54,7 @@ namespace Tennis_Pro
 
         public string imagepath;
         public Vector2 Center;
-        public Vector2 Centerx;
+        public Vector2 Centerprecedent;
         public Balle balle;
         public bool perimetre = false;
         public Vector2 positionrelative;
@@ -75,8 +75,8 @@ namespace Tennis_Pro
             this.texture = registre.Content.Load<Texture2D>(imagepath);
 
             Center = registre.Center + positionpremiere;
-            // Centerx keeps the position from before this frame's movement.
-            Centerx = Center;
+            // Centerprecedent keeps the position from before this frame's movement.
+            Centerprecedent = Center;
         }
 
         public void Update(GameTime gameTime, Rectangle bounds)
@@ -89,7 +89,7 @@ namespace Tennis_Pro
             // While the service timer runs, the player steps down one pixel per frame.
             if (timerservice > 0)
             { Center.Y += 1; }
-            Centerx = Center;
+            Centerprecedent = Center;
             
             // Needs more than 5 recorded positions; before the ball bounces twice the player
             // follows an older recorded point, index 1, and afterwards index 3.

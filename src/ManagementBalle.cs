@@ -146,19 +146,19 @@ namespace Tennis_Pro
             // for several frames after a hit.
             if (distanceraquette.Length() < 30 && balle.tempstouche == 0)
             {
-                Vector2 elanraquette = raquette.Center - raquette.Centerx;
+                Vector2 elanraquette = raquette.Center - raquette.Centerprecedent;
                 // A still racket leaves the ball's speed and direction unchanged and only marks
                 // the hit.
                 if (elanraquette.Length() != 0)
                 {
                     // Speed is 1.17 times the racket's travel since its previous position, with a
                     // floor of 4: a 10 pixel swing gives 11.7.
-                    balle.deplacement = 1.17f * (raquette.Center - raquette.Centerx).Length();
+                    balle.deplacement = 1.17f * (raquette.Center - raquette.Centerprecedent).Length();
                     if (balle.deplacement < 4)
                     {
                         balle.deplacement = 4;
                     }
-                    balle.directiondeplacement = raquette.Center - raquette.Centerx;
+                    balle.directiondeplacement = raquette.Center - raquette.Centerprecedent;
                     balle.directiondeplacement.Normalize();
                 }
                 balle.tempstouche = 7;

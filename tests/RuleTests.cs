@@ -116,13 +116,13 @@ namespace TennisPro.Tests
             var court = new Court(Jeu.Start(), 0);
             court.balle.Center = new Vector2(490, 340);
             court.balle.deplacement = 9;
-            court.raquette.Center = court.raquette.Centerx = new Vector2(480, 350);
+            court.raquette.Center = court.raquette.Centerprecedent = new Vector2(480, 350);
             court.managementballe.Update(new GameTime());
             Assert.Equal(9, court.balle.deplacement);
             Assert.Equal(1, court.balle.positiontouche);
             Assert.Equal(7, court.balle.tempstouche);
             court.balle.tempstouche = 0;
-            court.raquette.Centerx = new Vector2(479, 351);
+            court.raquette.Centerprecedent = new Vector2(479, 351);
             court.managementballe.Update(new GameTime());
             Assert.Equal(4, court.balle.deplacement);
         }
