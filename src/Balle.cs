@@ -89,15 +89,13 @@ namespace Tennis_Pro
             get
             {
 
-                Rectangle boundsFromPosition = new Rectangle
+                return new Rectangle
                 (
                     (int)(this.Center.X - this.texture.Width / 2 * this.scale),
                     (int)(this.Center.Y - this.texture.Height / 2 * this.scale),
                     (int)(this.texture.Width * this.scale),
                     (int)(this.texture.Height * this.scale)
                 );
-
-                return boundsFromPosition;
             }
         }
 

@@ -26,7 +26,7 @@ namespace Tennis_Pro
         public float scale = 1f;
         public float rajoutscale;
         public float rajoutmin = 0.4f;
-        public float rajoutmax = (float)1.9;
+        public float rajoutmax = 1.9f;
         public float BounceMagnitude = 1f;
         public float deplacement;
         public float reglagesize = 10f;
@@ -44,8 +44,7 @@ namespace Tennis_Pro
                 // The texture size is halved as an integer before scaling, so a 101-pixel width at
                 // scale 0.5 gives a half-width of 25, not 25.25. With width 100, scale 0.5 and
                 // Center.X 400, the box has X 375 and Width 50.
-                var bounds = new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
-                return bounds;
+                return new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
             }
         }
 
@@ -61,7 +60,7 @@ namespace Tennis_Pro
             timermissile++;
             // The direction is renormalized every frame, so deplacement is the step length per
             // frame in positionrelative units.
-            if (directiondeplacement.Length() != 0f && (double)deplacement != 0f)
+            if (directiondeplacement.Length() != 0f && deplacement != 0f)
             {
                 directiondeplacement.Normalize();
                 positionrelative = positionrelative + deplacement * directiondeplacement;
@@ -155,7 +154,7 @@ namespace Tennis_Pro
                 gentil = new Sprite(registre, "images/paysage/r1" + (index + 1).ToString());
                 // The offsets are 512 and 1536 from registre.Center, so the second sprite starts
                 // 1024 to the right of the first.
-                gentil.positionpremiere = new Vector2((float)(512 + 1024 * index), 240f);
+                gentil.positionpremiere = new Vector2(512 + 1024 * index, 240f);
                 gentil.deplacement = 0f;
                 gentil.directiondeplacement = new Vector2(0.0f, 0.0f);
                 // Center is set here so that a Draw before the first Update still has a position.
@@ -203,7 +202,7 @@ namespace Tennis_Pro
         public float scale = 1f;
         public float rajoutscale;
         public float rajoutmin = 0.1f;
-        public float rajoutmax = (float)1.9;
+        public float rajoutmax = 1.9f;
         public float BounceMagnitude = 1f;
         public float deplacement;
         public string imagepath;
@@ -220,8 +219,7 @@ namespace Tennis_Pro
         {
             get
             {
-                var bounds = new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
-                return bounds;
+                return new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
             }
         }
 

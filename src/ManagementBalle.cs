@@ -434,11 +434,11 @@ namespace Tennis_Pro
             }
             listmessage[8].Draw(spriteBatch);
 
-            spriteBatch.DrawString(registre.fontrecompense, listmessagepoint[perimetrepointjoueur].ToString(), new Vector2(41, 19), Color.Red);
-            spriteBatch.DrawString(registre.fontrecompense, listmessagepoint[perimetrepointraquette].ToString(), new Vector2(41, 43), Color.LightGreen);
+            spriteBatch.DrawString(registre.fontrecompense, listmessagepoint[perimetrepointjoueur], new Vector2(41, 19), Color.Red);
+            spriteBatch.DrawString(registre.fontrecompense, listmessagepoint[perimetrepointraquette], new Vector2(41, 43), Color.LightGreen);
 
-            spriteBatch.DrawString(registre.fontrecompense, listmessagesimilarite[perimetresimilaritejoueur].ToString(), new Vector2(91, 19), Color.Red);
-            spriteBatch.DrawString(registre.fontrecompense, listmessagesimilarite[perimetresimilariteraquette].ToString(), new Vector2(91, 43), Color.LightGreen);
+            spriteBatch.DrawString(registre.fontrecompense, listmessagesimilarite[perimetresimilaritejoueur], new Vector2(91, 19), Color.Red);
+            spriteBatch.DrawString(registre.fontrecompense, listmessagesimilarite[perimetresimilariteraquette], new Vector2(91, 43), Color.LightGreen);
 
             spriteBatch.DrawString(registre.fontrecompense, perimetrejeujoueur.ToString(), new Vector2(137, 19), Color.Red);
             spriteBatch.DrawString(registre.fontrecompense, perimetrejeuraquette.ToString(), new Vector2(137, 43), Color.LightGreen);
@@ -508,7 +508,7 @@ namespace Tennis_Pro
             
 
             balle.positionrelative = new Vector2(0, 0);
-                balle.deplacement = balle.deplacement = 0;
+                balle.deplacement = 0;
                 balle.directiondeplacement = new Vector2(0, 0);
                 
                 balle.scale = balle.scalemodele;

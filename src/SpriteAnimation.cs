@@ -31,8 +31,7 @@ namespace Tennis_Pro
         {
             get
             {
-                var bounds = new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
-                return bounds;
+                return new Rectangle((int)(Center.X - (texture.Width / 2 * scale)), (int)(Center.Y - (texture.Height / 2 * scale)), (int)(texture.Width * scale), (int)(texture.Height * scale));
             }
         }
         public bool view = true;
@@ -41,7 +40,7 @@ namespace Tennis_Pro
         public float deplacement = 3f;
         public float scale = 1f;
         public float rajoutmin = 0.1f;
-        public float rajoutmax = (float)1.9;
+        public float rajoutmax = 1.9f;
         /// <summary>
         /// By default the sprite moves straight down 3 units per frame before registre.scale is
         /// applied.
@@ -73,7 +72,7 @@ namespace Tennis_Pro
         public void Update(GameTime gameTime, Rectangle bounds)
         {
             timer = timer + 1;
-            if (directiondeplacement.Length() != 0f && (double)deplacement != 0f)
+            if (directiondeplacement.Length() != 0f && deplacement != 0f)
             {
                 directiondeplacement.Normalize();
                 positionrelative = positionrelative + deplacement * directiondeplacement;
@@ -117,7 +116,7 @@ namespace Tennis_Pro
         {
             // This loads imagemany.X textures named imagepath + "1" up to imagepath + N, and
             // imagemany.Y is not used here.
-            for (int index = 0; (float)index < imagemany.X; ++index)
+            for (int index = 0; index < imagemany.X; ++index)
             {
                 textures.Add(registre.Content.Load<Texture2D>(imagepath + (index + 1).ToString()));
             }
@@ -129,25 +128,25 @@ namespace Tennis_Pro
             {
                 Center.X = bounds.Left;
                 positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
-                directiondeplacement.X = directiondeplacement.X * -1f;
+                directiondeplacement.X = directiondeplacement.X * -BounceMagnitude;
             }
             if (Center.X > bounds.Right)
             {
                 Center.X = bounds.Right;
                 positionrelative.X = (Center.X - (registre.Center.X + positionpremiere.X)) / registre.scale;
-                directiondeplacement.X = directiondeplacement.X * -1f;
+                directiondeplacement.X = directiondeplacement.X * -BounceMagnitude;
             }
             if (Center.Y < bounds.Top)
             {
                 Center.Y = bounds.Top;
                 positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
-                directiondeplacement.Y = directiondeplacement.Y * -1f;
+                directiondeplacement.Y = directiondeplacement.Y * -BounceMagnitude;
             }
             if (Center.Y > bounds.Bottom)
             {
                 Center.Y = bounds.Bottom;
                 positionrelative.Y = (Center.Y - (registre.Center.Y + positionpremiere.Y)) / registre.scale;
-                directiondeplacement.Y = directiondeplacement.Y * -1f;
+                directiondeplacement.Y = directiondeplacement.Y * -BounceMagnitude;
             }
         }
 
