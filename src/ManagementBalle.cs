@@ -153,12 +153,12 @@ namespace Tennis_Pro
                 {
                     // Speed is 1.17 times the racket's travel since its previous position, with a
                     // floor of 4: a 10 pixel swing gives 11.7.
-                    balle.deplacement = 1.17f * (raquette.Center - raquette.Centerprecedent).Length();
+                    balle.deplacement = 1.17f * elanraquette.Length();
                     if (balle.deplacement < 4)
                     {
                         balle.deplacement = 4;
                     }
-                    balle.directiondeplacement = raquette.Center - raquette.Centerprecedent;
+                    balle.directiondeplacement = elanraquette;
                     balle.directiondeplacement.Normalize();
                 }
                 balle.tempstouche = 7;
